@@ -160,7 +160,7 @@ namespace PribeNex
                 // block turns it back on even when loading throws.
                 LoadBodybutton.Enabled = false;
                 OpenFileDialog dlg = new OpenFileDialog();
-                dlg.Multiselect = true;
+                dlg.Multiselect = false;
                 dlg.Filter = "dat-file (*.dat) | *.dat";
                 dlg.ShowDialog();
                 // FileName stays empty when the dialog is cancelled, so nothing is read, but the
@@ -282,7 +282,7 @@ namespace PribeNex
             {
                 LoadStationsbutton.Enabled = false;
                 OpenFileDialog dlg = new OpenFileDialog();
-                dlg.Multiselect = true;
+                dlg.Multiselect = false;
                 dlg.Filter = "dat-file (*.dat) | *.dat";
                 dlg.ShowDialog();
                 // A cancelled dialog leaves FileName empty, so nothing is read and the grid is
@@ -493,6 +493,7 @@ namespace PribeNex
             {
                 VisualizationOptionsForm optionsForm = new VisualizationOptionsForm();
                 DialogResult result = optionsForm.ShowDialog(this);
+                optionsForm.Dispose();
                 if (result == DialogResult.OK)
                 {
                     // initialization of x, y, z
@@ -502,17 +503,17 @@ namespace PribeNex
                     double[] stationY = new double[nStations];
                     double[] gravRespNo = new double[nStations];
 
-                    for (int i = 0; i < nStations; i++)
-                    {
-                        stationX[i] = Convert.ToDouble(StationsDataTable.Rows[i].ItemArray[1]);
-                        stationY[i] = Convert.ToDouble(StationsDataTable.Rows[i].ItemArray[2]);
-                        // Column 4 holds the response that Calculate writes. If Calculate has not
-                        // run, it holds whatever the station file gave for that column.
-                        gravRespNo[i] = Convert.ToDouble(StationsDataTable.Rows[i].ItemArray[4]);
-                    }
-
                     try
                     {
+                        for (int i = 0; i < nStations; i++)
+                        {
+                            stationX[i] = Convert.ToDouble(StationsDataTable.Rows[i].ItemArray[1]);
+                            stationY[i] = Convert.ToDouble(StationsDataTable.Rows[i].ItemArray[2]);
+                            // Column 4 holds the response that Calculate writes. If Calculate has not
+                            // run, it holds whatever the station file gave for that column.
+                            gravRespNo[i] = Convert.ToDouble(StationsDataTable.Rows[i].ItemArray[4]);
+                        }
+
                         // Draw the graph using Gnuplot software (http://www.gnuplot.info/download.html)
                         GnuPlot.Set("grid xtics");
                         GnuPlot.Set("grid ytics");
@@ -525,6 +526,12 @@ namespace PribeNex
                         // The X, Y and response arrays are passed in station row order, and
                         // gnuplot joins the points in that order.
                         GnuPlot.SPlot(stationX, stationY, gravRespNo, "with lines");
+                    }
+                    catch (Exception ex) when (ex is FormatException || ex is InvalidCastException)
+                    {
+                        // An empty or non-numeric cell, as in stations loaded with only X, Y and Z
+                        // before Calculate, cannot be plotted.
+                        MessageBox.Show("No response to visualize! Please calculate first.", "Error", MessageBoxButtons.OK);
                     }
                     catch (Exception)
                     {

@@ -117,6 +117,33 @@ public class GFMTests
     }
 
     [Fact]
+    public void VisualizeBeforeCalculateShowsMessage()
+    {
+        using (GFMForm form = Open())
+        {
+            Fill(form, "BodiesDataTable", BodyColumns, new[] { "0", "0", "10", "1", "1", "1", "1" });
+            Fill(form, "StationsDataTable", StationColumns, new[] { "0", "0", "0" });
+
+            // Accepts the options dialog, then closes the message that follows it.
+            var seen = new System.Collections.Generic.List<string>();
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible).ToList())
+                {
+                    seen.Add(f.Text);
+                    f.DialogResult = DialogResult.OK;
+                }
+            };
+            timer.Start();
+            Find<Button>(form, "buttonVisualize").PerformClick();
+            timer.Stop();
+
+            Assert.Equal(new[] { "Visualization Options", "Error" }, seen);
+        }
+    }
+
+    [Fact]
     public void ExitClosesWithCancel()
     {
         GFMForm form = Open();
