@@ -1,7 +1,3 @@
-using System.Windows.Forms;
-using System.Data.OleDb;
-using System.Security.Cryptography;
-
 namespace PribeNex
 {
 	public class MyResult
