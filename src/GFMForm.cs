@@ -450,7 +450,7 @@ namespace PribeNex
             // Library Constructor
             LibraryFunctionClass libfunctions = new LibraryFunctionClass();
             int nBodies = bodyDT.Rows.Count;
-            DataTypeClass.Bodies[] Output = new DataTypeClass.Bodies[nBodies];
+            DataTypeClass.Bodies[] Bodies = new DataTypeClass.Bodies[nBodies];
 
             int nStations = stationDT.Rows.Count;
             DataTypeClass.XYZ[] Stations = new DataTypeClass.XYZ[nStations];
@@ -460,13 +460,13 @@ namespace PribeNex
                 // double.Parse uses the current culture, so the decimal separator in the files
                 // must match the machine's culture, or a FormatException is thrown. An empty cell
                 // also throws.
-                Output[i].x0 = double.Parse(bodyDT.Rows[i][1].ToString());
-                Output[i].y0 = double.Parse(bodyDT.Rows[i][2].ToString());
-                Output[i].z0 = double.Parse(bodyDT.Rows[i][3].ToString());
-                Output[i].dx = double.Parse(bodyDT.Rows[i][4].ToString());
-                Output[i].dy = double.Parse(bodyDT.Rows[i][5].ToString());
-                Output[i].dz = double.Parse(bodyDT.Rows[i][6].ToString());
-                Output[i].rho = double.Parse(bodyDT.Rows[i][7].ToString());
+                Bodies[i].x0 = double.Parse(bodyDT.Rows[i][1].ToString());
+                Bodies[i].y0 = double.Parse(bodyDT.Rows[i][2].ToString());
+                Bodies[i].z0 = double.Parse(bodyDT.Rows[i][3].ToString());
+                Bodies[i].dx = double.Parse(bodyDT.Rows[i][4].ToString());
+                Bodies[i].dy = double.Parse(bodyDT.Rows[i][5].ToString());
+                Bodies[i].dz = double.Parse(bodyDT.Rows[i][6].ToString());
+                Bodies[i].rho = double.Parse(bodyDT.Rows[i][7].ToString());
             }
 
             int j;
@@ -478,7 +478,7 @@ namespace PribeNex
             }
 
             // The result is indexed like Stations, one value per station row.
-            double[] gravResponse = libfunctions.okabe_GFM(Output, Stations);
+            double[] gravResponse = libfunctions.okabe_GFM(Bodies, Stations);
             return gravResponse;
         }
 
@@ -501,7 +501,7 @@ namespace PribeNex
 
                     double[] stationX = new double[nStations];
                     double[] stationY = new double[nStations];
-                    double[] gravRespNo = new double[nStations];
+                    double[] gravResponse = new double[nStations];
 
                     try
                     {
@@ -511,7 +511,7 @@ namespace PribeNex
                             stationY[i] = Convert.ToDouble(StationsDataTable.Rows[i].ItemArray[2]);
                             // Column 4 holds the response that Calculate writes. If Calculate has not
                             // run, it holds whatever the station file gave for that column.
-                            gravRespNo[i] = Convert.ToDouble(StationsDataTable.Rows[i].ItemArray[4]);
+                            gravResponse[i] = Convert.ToDouble(StationsDataTable.Rows[i].ItemArray[4]);
                         }
 
                         // Draw the graph using Gnuplot software (http://www.gnuplot.info/download.html)
@@ -525,7 +525,7 @@ namespace PribeNex
                         GnuPlot.Set("title 'Gravity Response (uGal)'");
                         // The X, Y and response arrays are passed in station row order, and
                         // gnuplot joins the points in that order.
-                        GnuPlot.SPlot(stationX, stationY, gravRespNo, "with lines");
+                        GnuPlot.SPlot(stationX, stationY, gravResponse, "with lines");
                     }
                     catch (Exception ex) when (ex is FormatException || ex is InvalidCastException)
                     {

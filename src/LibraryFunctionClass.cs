@@ -7,10 +7,10 @@ namespace PribeNex
     {
 
         public const double GRAV = 6.67384e-11;
-        private double rijk(double ai, double bj, double jk)
+        private double rijk(double ai, double bj, double ck)
         {
             double res;
-            res = Math.Sqrt(ai * ai + bj * bj + jk * jk);
+            res = Math.Sqrt(ai * ai + bj * bj + ck * ck);
             return res;
         }
 
