@@ -478,8 +478,7 @@ namespace PribeNex
             }
 
             // The result is indexed like Stations, one value per station row.
-            double[] gravResponse = libfunctions.okabe_GFM(Bodies, Stations);
-            return gravResponse;
+            return libfunctions.okabe_GFM(Bodies, Stations);
         }
 
         /// <summary>

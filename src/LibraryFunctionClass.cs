@@ -9,9 +9,7 @@ namespace PribeNex
         public const double GRAV = 6.67384e-11;
         private double rijk(double ai, double bj, double ck)
         {
-            double res;
-            res = Math.Sqrt(ai * ai + bj * bj + ck * ck);
-            return res;
+            return Math.Sqrt(ai * ai + bj * bj + ck * ck);
         }
 
         private double[] zeros(int n)
