@@ -57,7 +57,7 @@ namespace PribeNex
 								double D3 = (m == 0) ? -1: 1;
 								double jkm = D1 * D2 * D3;
 								// The corner sign D1*D2*D3 is +1 when an odd number of indices are
-								// 1, e.g. j=1,k=0,m=0 gives -1*-1*1 = +1, so the eight corners
+								// 1, e.g. j=1,k=0,m=0 gives 1*-1*-1 = +1, so the eight corners
 								// alternate.
 								U = U + jkm * (X[j] * Math.Log(Y[k] + r) + Y[k] * Math.Log(X[j] + r) + 2.0 * Z[m] * Math.Atan((X[j] + Y[k] + r) / Z[m]));
 							}
